@@ -61,6 +61,16 @@ static class Game
 		Ball.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(Get<Collider2D>(name)));
 	}
 
+	// The push that one contact gives the ball at (x, y)
+	public static string Push(float x, float y, string name)
+	{
+		Put(x, y);
+		Rigidbody2D body = Get<Rigidbody2D>("Ball");
+		body.velocity = Vector2.zero;
+		Hit(name);
+		return body.velocity.x.ToString("0.##") + " " + body.velocity.y.ToString("0.##");
+	}
+
 	public static void Enter(string name)
 	{
 		Ball.gameObject.SendMessage("OnTriggerEnter2D", Get<Collider2D>(name));
