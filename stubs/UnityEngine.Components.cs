@@ -98,15 +98,11 @@ namespace UnityEngine
 		}
 	}
 
+	// No pixels are kept: nothing is drawn here
 	public class Texture2D : Object
 	{
-		public int width;
-		public int height;
-
 		public Texture2D(int width, int height)
 		{
-			this.width = width;
-			this.height = height;
 		}
 	}
 

@@ -179,19 +179,11 @@ namespace UnityEngine
 		}
 	}
 
+	// Only the sprites' rectangles use it, and nothing is drawn here
 	public struct Rect
 	{
-		public float x;
-		public float y;
-		public float width;
-		public float height;
-
 		public Rect(float x, float y, float width, float height)
 		{
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 }

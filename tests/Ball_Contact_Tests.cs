@@ -178,6 +178,7 @@ public class Ball_Contact_Tests
 		Game.Start();
 		Assert.Equal("4 5", Game.Push(4, 3, PlayerArm));
 		Assert.True(Game.Get<SpriteRenderer>(PlayerArm).enabled);
+		Assert.Equal(1, Handheld.Vibrations);
 		Game.Play(0.3f);
 		DeploySpikes();
 		Player_Manager.Instance.PlayerZombieBonus("Invincible");
