@@ -1,19 +1,15 @@
 // The game level (build index 2) as Unity's scene file holds it and the scripts find it: every object named, tagged,
 // nested and given its components, the scripts attached after the hierarchy, and the Resources assets.
 // The art is missing: sprites, clips and materials are blank placeholders.
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public static class Game_Scene
 {
-	static List<GameObject> ArmorPieces;
-
 	public static void Load()
 	{
 		SceneManager.LoadScene(2);
-		ArmorPieces = new List<GameObject>();
 
 		GameObject camera = Make("Main Camera", null, 0, 5, "MainCamera");
 		camera.AddComponent<Camera>();
@@ -201,9 +197,12 @@ public static class Game_Scene
 
 		player.AddComponent<Player_Manager>();
 		enemy.AddComponent<Enemy_Manager>();
-		foreach (GameObject piece in ArmorPieces)
+		foreach (string tag in new[] { "Armor_Player", "Armor_Enemy" })
 		{
-			piece.AddComponent<Armor_Manager>();
+			foreach (GameObject piece in GameObject.FindGameObjectsWithTag(tag))
+			{
+				piece.AddComponent<Armor_Manager>();
+			}
 		}
 
 		UI_InGame_Manager ui = canvas.AddComponent<UI_InGame_Manager>();
@@ -269,8 +268,7 @@ public static class Game_Scene
 		}
 		foreach (string armor in Game_Manager.ArmorDurability.Keys)
 		{
-			GameObject piece = Part(armor, armor.StartsWith("Brain") ? head : armor.StartsWith("L_R_Foot") ? zombie : chest, "Armor_" + side, armor.StartsWith("Brain") ? 8 : 0, true);
-			ArmorPieces.Add(piece);
+			Part(armor, armor.StartsWith("Brain") ? head : armor.StartsWith("L_R_Foot") ? zombie : chest, "Armor_" + side, armor.StartsWith("Brain") ? 8 : 0, true);
 		}
 		return zombie;
 	}
