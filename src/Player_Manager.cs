@@ -255,12 +255,14 @@ public class Player_Manager : MonoBehaviour
         holderSprite = Resources.LoadAll("__Sprites/Zombies_Body/" + PlayerPrefs.GetString("PlayerSettings_ChosenArmor_Skin"), typeof(Sprite));
 
         allSprites = new Sprite[holderSprite.Length];
+        names = new string[holderSprite.Length];
 
 
         for (int i = 0; i < holderSprite.Length; i++)
         {
 
             allSprites[i] = holderSprite[i] as Sprite;
+            names[i] = allSprites[i].name;
         }
 
 
@@ -333,12 +335,14 @@ public class Player_Manager : MonoBehaviour
         holderSprite = Resources.LoadAll("__Sprites/Zombies_Body/" + PlayerPrefs.GetString("PlayerSettings_ChosenArmor_Skin"), typeof(Sprite));
 
         allSprites = new Sprite[holderSprite.Length];
+        names = new string[holderSprite.Length];
 
 
         for (int i = 0; i < holderSprite.Length; i++)
         {
 
             allSprites[i] = holderSprite[i] as Sprite;
+            names[i] = allSprites[i].name;
         }
 
 
@@ -372,7 +376,7 @@ public class Player_Manager : MonoBehaviour
     {
         BonusState = "Slow_Motion";
 
-        Time.timeScale = 2f;
+        Time.timeScale = 0.5f;
 
         yield return new WaitForSeconds(2f);
         BonusState = "Null";
@@ -429,12 +433,14 @@ public class Player_Manager : MonoBehaviour
         holderSprite = Resources.LoadAll("__Sprites/Zombies_Body/" + PlayerPrefs.GetString("PlayerSettings_ChosenArmor_Skin"), typeof(Sprite));
 
         allSprites = new Sprite[holderSprite.Length];
+        names = new string[holderSprite.Length];
 
 
         for (int i = 0; i < holderSprite.Length; i++)
         {
 
             allSprites[i] = holderSprite[i] as Sprite;
+            names[i] = allSprites[i].name;
         }
 
 

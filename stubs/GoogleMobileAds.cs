@@ -1,4 +1,4 @@
-// Stand-in for Google Mobile Ads (GoogleMobileAds.Api): no ad is fetched or shown, the ads asked to show are counted.
+// Stand-in for Google Mobile Ads (GoogleMobileAds.Api): no ad is fetched or shown, the ads asked to show are counted; a shown or destroyed ad is no longer loaded.
 namespace GoogleMobileAds.Api
 {
 	public class AdRequest
@@ -34,6 +34,12 @@ namespace GoogleMobileAds.Api
 		public void Show()
 		{
 			Shown++;
+			loaded = false;
+		}
+
+		public void Destroy()
+		{
+			loaded = false;
 		}
 	}
 }

@@ -182,8 +182,8 @@ public class Match_Flow_Tests
 		FB.Picture = new Texture2D(128, 128);
 		Engine.Play();
 		Assert.Equal(FB.Picture, Game.Get<Image>("FB_Avatar").sprite.texture);
-		Assert.Equal("Mira", Game.Get<Text>("FB_User_Hello").text);
-		Assert.Equal("Hello", Game.Get<Text>("FB_User_Name").text);
+		Assert.Equal("Hello", Game.Get<Text>("FB_User_Hello").text);
+		Assert.Equal("Mira", Game.Get<Text>("FB_User_Name").text);
 	}
 
 	[Fact]

@@ -117,7 +117,7 @@ public class Zombie_Tests
 	[InlineData("Rage", "600 3.5 0.5 1 B Rage")]
 	[InlineData("Speed", "400 7 0.5 1 C Speed")]
 	[InlineData("Mega_Ball", "400 3.5 0.7 1 A ")]
-	[InlineData("Slow_Motion", "400 3.5 0.5 2 A ")]
+	[InlineData("Slow_Motion", "400 3.5 0.5 0.5 A ")]
 	[InlineData("Invincible", "400 3.5 0.5 1 D Invincible")]
 	public void A_bonus_makes_its_change_for_its_time(string bonus, string during)
 	{
@@ -126,9 +126,9 @@ public class Zombie_Tests
 		Player_Manager.Instance.PlayerZombieBonus(bonus);
 		Assert.Equal(bonus, Player_Manager.Instance.BonusState);
 		Player_Manager.Instance.PlayerZombieBonus("Rage");
-		Game.Play(0.9f);
+		Game.Play(3);
 		Assert.Equal(during, Probe());
-		Game.Play(9.3f);
+		Game.Play(7.2f);
 		Assert.Equal(before, Probe());
 		Assert.Equal("Null", Player_Manager.Instance.BonusState);
 	}

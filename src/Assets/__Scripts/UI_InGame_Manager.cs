@@ -378,7 +378,7 @@ public class UI_InGame_Manager : MonoBehaviour
 		if(PlayerPrefs.GetString("PlayerSettings_GameDifficulty") != "Training" && !Ball_Manager.Instance.DisableCollisionEndOfGame && !holderObj.GetComponent<Rigidbody2D>().isKinematic){
 			if(PlayerPrefs.GetString("PlayerSettings_GameRules") == "Timer"){
 				holderObj  = GameObject.Find("Game_Param_Txt");
-				holderObj.GetComponent<Text>().text = (GameParamVal/60).ToString("00.00").Replace(".",":");
+				holderObj.GetComponent<Text>().text = ((int)GameParamVal/60).ToString("00")+":"+((int)GameParamVal%60).ToString("00");
 				GameParamVal += Time.deltaTime;
 				if(GameParamVal >= (PlayerPrefs.GetInt("PlayerSettings_GameParam")*60)){
 					Ball_Manager.Instance.EndOfGame("EndOfGame");
@@ -549,6 +549,7 @@ public class UI_InGame_Manager : MonoBehaviour
 			PlayerPrefs.SetInt("PlayerSettings_AdsPause",adsVal);
 			if(interstitial.IsLoaded()){
 				interstitial.Show();
+				this.RequestInterstitial();
 			}
 		}
 	}
@@ -569,7 +570,7 @@ public class UI_InGame_Manager : MonoBehaviour
 		Game_Manager.EnemyZombiePoints_1 = 0;
 		Game_Manager.EnemyZombiePoints_2 = 0;
 		Time.timeScale = 1;
-		this.RequestInterstitial();
+		this.interstitial.Destroy();
 		Application.LoadLevel(1);
 	}
 	

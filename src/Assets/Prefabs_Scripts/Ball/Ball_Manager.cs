@@ -141,8 +141,8 @@ public class Ball_Manager : MonoBehaviour
 		if(result.Error == null){
 			Text UIFBUserName_Txt = UIFBUserName.GetComponent<Text>();
 			Text UIFBUserHello_Txt = UIFBUserHello.GetComponent<Text>();
-			UIFBUserName_Txt.text ="Hello";
-			UIFBUserHello_Txt.text = "" + result.ResultDictionary["first_name"];
+			UIFBUserName_Txt.text = "" + result.ResultDictionary["first_name"];
+			UIFBUserHello_Txt.text ="Hello";
 		}
 		else
 		{
@@ -419,6 +419,9 @@ public class Ball_Manager : MonoBehaviour
 			ActivateContactDelay = 0;                              
 			int ExtraForce = 0;
 			
+			if(Player_Manager.Instance.BonusState == "Rage"){
+				ExtraForce = 100;
+			}
 			if(gameObject.transform.position.x > 0 && PlayerPrefs.GetInt("PlayerSettings_SoundVibration") == 0){
 				Handheld.Vibrate();     
 			}
