@@ -20,8 +20,8 @@ public class Player_Manager : MonoBehaviour
     {
         Instance = this;
         //Get values
-        GameObject Temp = GameObject.Find(this.gameObject.name + @"/Pivot_Chest");
-        ChestInitialRot = Temp.transform.rotation;
+        GameObject pivotChest = GameObject.Find(this.gameObject.name + @"/Pivot_Chest");
+        ChestInitialRot = pivotChest.transform.rotation;
     }
 
     void Start()
@@ -37,14 +37,14 @@ public class Player_Manager : MonoBehaviour
         }
         if (Input.GetKeyDown(KeyCode.W))
         {
-            GameObject Temp = GameObject.Find("Crouch_Btn");
-            Temp.GetComponent<UnityEngine.UI.Scrollbar>().value = 0.2f;
+            GameObject crouchBtn = GameObject.Find("Crouch_Btn");
+            crouchBtn.GetComponent<UnityEngine.UI.Scrollbar>().value = 0.2f;
         }
 
         if (Ball_Manager.Instance.DisableCollisionEndOfGame == true)
         {
-            GameObject Temp = GameObject.Find("Crouch_Btn");
-            Temp.GetComponent<UnityEngine.UI.Scrollbar>().value = 0.5f;
+            GameObject crouchBtn = GameObject.Find("Crouch_Btn");
+            crouchBtn.GetComponent<UnityEngine.UI.Scrollbar>().value = 0.5f;
             CurrentState = "Idle";
             this.gameObject.GetComponent<Animator>().SetTrigger("Idle");
             this.gameObject.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
@@ -90,16 +90,16 @@ public class Player_Manager : MonoBehaviour
             }
             if (CurrentState == "Stand")
             {
-                GameObject Temp = GameObject.Find(this.gameObject.name + @"/Pivot_Chest");
+                GameObject pivotChest = GameObject.Find(this.gameObject.name + @"/Pivot_Chest");
 
-                if (Temp.transform.rotation != ChestInitialRot)
+                if (pivotChest.transform.rotation != ChestInitialRot)
                 {
-                    Temp.transform.rotation = Quaternion.RotateTowards(Temp.transform.rotation, ChestInitialRot, Time.deltaTime * StandSpeedVal);
+                    pivotChest.transform.rotation = Quaternion.RotateTowards(pivotChest.transform.rotation, ChestInitialRot, Time.deltaTime * StandSpeedVal);
                 }
                 else
                 {
-                    GameObject Temp1 = GameObject.Find("Crouch_Btn");
-                    Temp1.GetComponent<UnityEngine.UI.Scrollbar>().value = 0.5f;
+                    GameObject crouchBtn = GameObject.Find("Crouch_Btn");
+                    crouchBtn.GetComponent<UnityEngine.UI.Scrollbar>().value = 0.5f;
                     CurrentState = "Idle";
                     this.gameObject.GetComponent<Animator>().SetTrigger("Idle");
                 }
@@ -266,7 +266,6 @@ public class Player_Manager : MonoBehaviour
         }
 
 
-        compareholder = null;
         for (int i = 0; i < allbodyParts.Length; i++)
         {
             compareholder = allbodyParts[i].name;
@@ -346,7 +345,6 @@ public class Player_Manager : MonoBehaviour
         }
 
 
-        compareholder = null;
         for (int i = 0; i < allbodyParts.Length; i++)
         {
             compareholder = allbodyParts[i].name;
@@ -444,7 +442,6 @@ public class Player_Manager : MonoBehaviour
         }
 
 
-        compareholder = null;
         for (int i = 0; i < allbodyParts.Length; i++)
         {
             compareholder = allbodyParts[i].name;
