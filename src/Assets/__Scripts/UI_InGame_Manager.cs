@@ -213,13 +213,13 @@ public class UI_InGame_Manager : MonoBehaviour
 		
 		//Control Sound
 		if(PlayerPrefs.GetInt("PlayerSettings_SoundVibration") == 0){			
-			(Camera.main.GetComponent<AudioListener>()).enabled = true;
+			Camera.main.GetComponent<AudioListener>().enabled = true;
 		}
 		if(PlayerPrefs.GetInt("PlayerSettings_SoundVibration") == 1){
-			(Camera.main.GetComponent<AudioListener>()).enabled = true;
+			Camera.main.GetComponent<AudioListener>().enabled = true;
 		}
 		if(PlayerPrefs.GetInt("PlayerSettings_SoundVibration") == 2){
-			(Camera.main.GetComponent<AudioListener>()).enabled = false;
+			Camera.main.GetComponent<AudioListener>().enabled = false;
 		}
 		
 		//Control Player Zombie Skin
@@ -230,7 +230,7 @@ public class UI_InGame_Manager : MonoBehaviour
 								PlayerPrefs.GetString("PlayerSettings_ChosenArmor_Foot");
 		
 		GameObject[] allArmorItemsObj = GameObject.FindGameObjectsWithTag("Armor_Player");
-		for(int i = 0; i < (allArmorItemsObj.Length); i++){
+		for(int i = 0; i < allArmorItemsObj.Length; i++){
 			if (ArmorItemName.Contains(allArmorItemsObj[i].name)){
 				allArmorItemsObj[i].GetComponent<SpriteRenderer>().enabled = true;
 				allArmorItemsObj[i].GetComponent<Collider2D>().enabled = true;
@@ -265,7 +265,7 @@ public class UI_InGame_Manager : MonoBehaviour
 			names[i] = allSprites[i].name;
 		}
 		GameObject[] allbodyParts = GameObject.FindGameObjectsWithTag("Player_Zombie_Parts");
-		for(int i = 0; i < (allbodyParts.Length); i++){
+		for(int i = 0; i < allbodyParts.Length; i++){
 			string itemName = allbodyParts[i].name;
 			if(allbodyParts[i].name.Contains("_Player_Zombie")){
 				itemName = itemName.Replace("_Player_Zombie",string.Empty);
@@ -282,7 +282,7 @@ public class UI_InGame_Manager : MonoBehaviour
 							PlayerPrefs.GetString("EnemySettings_ChosenArmor_Foot");
 			
 			allArmorItemsObj = GameObject.FindGameObjectsWithTag("Armor_Enemy");
-			for(int i = 0; i < (allArmorItemsObj.Length); i++){
+			for(int i = 0; i < allArmorItemsObj.Length; i++){
 				if (ArmorItemName.Contains(allArmorItemsObj[i].name)){
 					allArmorItemsObj[i].GetComponent<SpriteRenderer>().enabled = true;
 					allArmorItemsObj[i].GetComponent<Collider2D>().enabled = true;
@@ -426,10 +426,10 @@ public class UI_InGame_Manager : MonoBehaviour
 		}
 
 		//Update User Points
-		GameObject myObj = GameObject.Find("Player_Zombie_Points_Txt");
-		myObj.GetComponent<TextMesh>().text = Game_Manager.PlayerZombiePoints.ToString();
-		myObj = GameObject.Find("Enemy_Zombie_Points_Txt");
-		myObj.GetComponent<TextMesh>().text = Game_Manager.EnemyZombiePoints.ToString();		
+		GameObject pointsTxtObj = GameObject.Find("Player_Zombie_Points_Txt");
+		pointsTxtObj.GetComponent<TextMesh>().text = Game_Manager.PlayerZombiePoints.ToString();
+		pointsTxtObj = GameObject.Find("Enemy_Zombie_Points_Txt");
+		pointsTxtObj.GetComponent<TextMesh>().text = Game_Manager.EnemyZombiePoints.ToString();		
 		
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			Application.Quit();
@@ -470,36 +470,36 @@ public class UI_InGame_Manager : MonoBehaviour
 		if(Ball_Manager.Instance.DisableCollisionEndOfGame){ return; }
 		
 		Player_Manager.Instance.CurrentState = "Walk_Forward";
-		GameObject myObj = GameObject.Find("Walk_Forward_Btn");
-		myObj.GetComponent<Image>().sprite = WalkForwardBtnHoldSprite;
+		GameObject btnObj = GameObject.Find("Walk_Forward_Btn");
+		btnObj.GetComponent<Image>().sprite = WalkForwardBtnHoldSprite;
 	}	
 	public void WalkBackwardBtnFCT(){
 		if(Ball_Manager.Instance.DisableCollisionEndOfGame){ return; }
 		
 		Player_Manager.Instance.CurrentState = "Walk_Backward";
-		GameObject myObj = GameObject.Find("Walk_Backward_Btn");
-		myObj.GetComponent<Image>().sprite = WalkBackwardBtnHoldSprite;
+		GameObject btnObj = GameObject.Find("Walk_Backward_Btn");
+		btnObj.GetComponent<Image>().sprite = WalkBackwardBtnHoldSprite;
 	}
 	public void DefaultCurrentStateBtnFCT(){
 		if(Ball_Manager.Instance.DisableCollisionEndOfGame){ return; }
 		
 		Player_Manager.Instance.CurrentState = "Idle";
-		GameObject myObj = GameObject.Find("Walk_Forward_Btn");
-		myObj.GetComponent<Image>().sprite = WalkForwardBtnSprite;
-		myObj = GameObject.Find("Walk_Backward_Btn");
-		myObj.GetComponent<Image>().sprite = WalkBackwardBtnSprite;
+		GameObject btnObj = GameObject.Find("Walk_Forward_Btn");
+		btnObj.GetComponent<Image>().sprite = WalkForwardBtnSprite;
+		btnObj = GameObject.Find("Walk_Backward_Btn");
+		btnObj.GetComponent<Image>().sprite = WalkBackwardBtnSprite;
 	}
 	
 	public void ShootBtnFCT(){
 		if(Ball_Manager.Instance.DisableCollisionEndOfGame){ return; }
 
 		Player_Manager.Instance.ZombieAnimationLuncher("Shoot");	
-		GameObject myObj = GameObject.Find("Shoot_Btn");
-		myObj.GetComponent<Image>().sprite = ShootBtnHoldSprite;
+		GameObject btnObj = GameObject.Find("Shoot_Btn");
+		btnObj.GetComponent<Image>().sprite = ShootBtnHoldSprite;
 	}	
 	public void ShootReleaseBtnFct(){
-		GameObject myObj = GameObject.Find("Shoot_Btn");
-		myObj.GetComponent<Image>().sprite = ShootBtnSprite;
+		GameObject btnObj = GameObject.Find("Shoot_Btn");
+		btnObj.GetComponent<Image>().sprite = ShootBtnSprite;
 	}
 	
 	public void CrouchBtnFCT(){
@@ -508,33 +508,33 @@ public class UI_InGame_Manager : MonoBehaviour
 		if(Player_Manager.Instance.CurrentState != "Stand"){
 			Player_Manager.Instance.CurrentState = "Crouch";
 		
-			GameObject myObj = GameObject.Find("Crouch_Btn");
-			if(myObj.GetComponent<Scrollbar>().value > 0.5f){
-				float correctAngle = 0.5f - (1.0f - myObj.GetComponent<Scrollbar>().value);
+			GameObject btnObj = GameObject.Find("Crouch_Btn");
+			if(btnObj.GetComponent<Scrollbar>().value > 0.5f){
+				float correctAngle = 0.5f - (1.0f - btnObj.GetComponent<Scrollbar>().value);
 				float handleTo = correctAngle*-60 / 0.5f;
 				GameObject holderObj = GameObject.Find("Player_Zombie/Pivot_Chest");
 				holderObj.transform.rotation = Quaternion.Euler(0, 0, handleTo);
 			}
 			else{
-				float correctAngle = 0.5f - myObj.GetComponent<Scrollbar>().value;
+				float correctAngle = 0.5f - btnObj.GetComponent<Scrollbar>().value;
 				float handleTo = correctAngle*60 / 0.5f;
 				GameObject holderObj = GameObject.Find("Player_Zombie/Pivot_Chest");
 				holderObj.transform.rotation = Quaternion.Euler(0, 0, handleTo);
 			}
 		}
 		
-		GameObject myObj2 = GameObject.Find("Crouch_Btn_Handle");
-		myObj2.GetComponent<Image>().sprite = CrouchBtnHoldSprite;
+		GameObject handleObj = GameObject.Find("Crouch_Btn_Handle");
+		handleObj.GetComponent<Image>().sprite = CrouchBtnHoldSprite;
 	}
 	
 	public void StandBtnFCT(){
 		if(Ball_Manager.Instance.DisableCollisionEndOfGame){ return; }
 
 		Player_Manager.Instance.CurrentState = "Stand";
-		GameObject myObj = GameObject.Find("Crouch_Btn");
-		myObj.GetComponent<Scrollbar>().value = 0.5f;		
-		GameObject myObj2 = GameObject.Find("Crouch_Btn_Handle");
-		myObj2.GetComponent<Image>().sprite = CrouchBtnSprite;		
+		GameObject btnObj = GameObject.Find("Crouch_Btn");
+		btnObj.GetComponent<Scrollbar>().value = 0.5f;		
+		GameObject handleObj = GameObject.Find("Crouch_Btn_Handle");
+		handleObj.GetComponent<Image>().sprite = CrouchBtnSprite;		
 	}
 		
 	public void PauseBtnFCT(){
