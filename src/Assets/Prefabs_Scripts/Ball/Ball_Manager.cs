@@ -137,7 +137,6 @@ public class Ball_Manager : MonoBehaviour
 	
 	void DisplayUsername(IResult result)
 	{
-		Text UIFBUserName_Text = UIFBUserName.GetComponent<Text>();
 		if(result.Error == null){
 			Text UIFBUserName_Txt = UIFBUserName.GetComponent<Text>();
 			Text UIFBUserHello_Txt = UIFBUserHello.GetComponent<Text>();
@@ -372,23 +371,23 @@ public class Ball_Manager : MonoBehaviour
 					TiltDir = new Vector3(-1,0,0);                
 				}
 				
-				if(Game_Manager.ArmorMaterialSd[collision.collider.name].ToString() == "Armor_Material_A_Sd") {
+				if(Game_Manager.ArmorMaterialSd[collision.collider.name] == "Armor_Material_A_Sd") {
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialA_Sd);
 				}
 				
-				if(Game_Manager.ArmorMaterialSd[collision.collider.name].ToString() == "Armor_Material_B_Sd") {
+				if(Game_Manager.ArmorMaterialSd[collision.collider.name] == "Armor_Material_B_Sd") {
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialB_Sd);
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.collider.name].ToString() == "Armor_Material_C_Sd") {
+				if(Game_Manager.ArmorMaterialSd[collision.collider.name] == "Armor_Material_C_Sd") {
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialC_Sd);
 				}
 				
 				GameObject ImpactObj = ImpactA_Obj;
 				
-				if(Game_Manager.ArmorMaterialSd[collision.collider.name].ToString() == "Armor_Material_B_Sd") {
+				if(Game_Manager.ArmorMaterialSd[collision.collider.name] == "Armor_Material_B_Sd") {
 					ImpactObj = ImpactB_Obj; 
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.collider.name].ToString() == "Armor_Material_C_Sd") {
+				if(Game_Manager.ArmorMaterialSd[collision.collider.name] == "Armor_Material_C_Sd") {
 					ImpactObj = ImpactC_Obj; 
 				}
 				
@@ -632,23 +631,23 @@ public class Ball_Manager : MonoBehaviour
 					TiltDir = new Vector3(-1,0,0);                
 				}
 				
-				if(Game_Manager.ArmorMaterialSd[collision.name].ToString() == "Armor_Material_A_Sd") {
+				if(Game_Manager.ArmorMaterialSd[collision.name] == "Armor_Material_A_Sd") {
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialA_Sd);
 				}
 				
-				if(Game_Manager.ArmorMaterialSd[collision.name].ToString() == "Armor_Material_B_Sd") {
+				if(Game_Manager.ArmorMaterialSd[collision.name] == "Armor_Material_B_Sd") {
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialB_Sd);
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.name].ToString() == "Armor_Material_C_Sd") {
+				if(Game_Manager.ArmorMaterialSd[collision.name] == "Armor_Material_C_Sd") {
 					gameObject.GetComponent<AudioSource>().PlayOneShot(ArmorMaterialC_Sd);
 				}
 				
 				holderObj = ImpactA_Obj;
 				
-				if(Game_Manager.ArmorMaterialSd[collision.name].ToString() == "Armor_Material_B_Sd") {
+				if(Game_Manager.ArmorMaterialSd[collision.name] == "Armor_Material_B_Sd") {
 					holderObj = ImpactB_Obj; 
 				}
-				if(Game_Manager.ArmorMaterialSd[collision.name].ToString() == "Armor_Material_C_Sd") {
+				if(Game_Manager.ArmorMaterialSd[collision.name] == "Armor_Material_C_Sd") {
 					holderObj = ImpactC_Obj; 
 				}
 				
@@ -1082,25 +1081,25 @@ public class Ball_Manager : MonoBehaviour
 				holderObj.GetComponent<AudioSource>().PlayOneShot(UI_InGame_Manager.Instance.WinB_Sd);
 				
 				holderObj = GameObject.Find("Player_Coins_Txt");
-				int gameDifficulty = 0;
+				int difficultyCoins = 0;
 				if(PlayerPrefs.GetString("PlayerSettings_GameDifficulty") == "Easy"){
-					gameDifficulty = 50;   
+					difficultyCoins = 50;   
 				}
 				
 				if(PlayerPrefs.GetString("PlayerSettings_GameDifficulty") == "Medium"){
-					gameDifficulty = 100;   
+					difficultyCoins = 100;   
 				}
 				
 				if(PlayerPrefs.GetString("PlayerSettings_GameDifficulty") == "Hard"){
-					gameDifficulty = 150;   
+					difficultyCoins = 150;   
 				}
 				
 				if(PlayerPrefs.GetString("PlayerSettings_GameRules") == "Nightmare"){
-					gameDifficulty = 200;   
+					difficultyCoins = 200;   
 				}
 
 				
-				totalCoins = (Game_Manager.PlayerZombiePoints_1 * 10) + (Game_Manager.PlayerZombiePoints_2 * 20) + gameDifficulty;
+				totalCoins = (Game_Manager.PlayerZombiePoints_1 * 10) + (Game_Manager.PlayerZombiePoints_2 * 20) + difficultyCoins;
 				holderObj.GetComponent<Text>().text = totalCoins.ToString();  
 				PlayerPrefs.SetInt("PlayerSettings_PlayerCoins", PlayerPrefs.GetInt("PlayerSettings_PlayerCoins") + totalCoins); 
 			}else
