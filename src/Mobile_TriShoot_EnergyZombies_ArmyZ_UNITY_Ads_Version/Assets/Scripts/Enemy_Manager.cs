@@ -72,11 +72,11 @@ public class Enemy_Manager : MonoBehaviour {
 
 
                 // Horizontal_Character_Limit
-                float DistanceA = Vector3.Distance(new Vector3(gameObject.transform.position.x, 0.0f, 0.0f), new Vector3(HorizontalCharacterLimitMin, 0.0f, 0.0f));
-                float DistanceB = Vector3.Distance(new Vector3(gameObject.transform.position.x, 0.0f, 0.0f), new Vector3(HorizontalCharacterLimitMax, 0.0f, 0.0f));
+                float DistanceToLimitMin = Vector3.Distance(new Vector3(gameObject.transform.position.x, 0.0f, 0.0f), new Vector3(HorizontalCharacterLimitMin, 0.0f, 0.0f));
+                float DistanceToLimitMax = Vector3.Distance(new Vector3(gameObject.transform.position.x, 0.0f, 0.0f), new Vector3(HorizontalCharacterLimitMax, 0.0f, 0.0f));
 
 
-                if (DistanceA < 1.0f || DistanceB < 1.0f)
+                if (DistanceToLimitMin < 1.0f || DistanceToLimitMax < 1.0f)
                 {
                     CurrentState = "Idle";
                 }
@@ -88,7 +88,7 @@ public class Enemy_Manager : MonoBehaviour {
 
                         if (Ball.transform.position.x < gameObject.transform.position.x)
                         {
-                            if (DistanceA > 2.0f)
+                            if (DistanceToLimitMin > 2.0f)
                             {
                                 float Distance = Vector3.Distance(new Vector3(gameObject.transform.position.x, 0.0f, 0.0f), new Vector3(Ball.transform.position.x, 0.0f, 0.0f));
 
@@ -119,8 +119,8 @@ public class Enemy_Manager : MonoBehaviour {
 
 
                 // Horizontal_Character_Limit
-                DistanceA = Vector3.Distance(new Vector3(gameObject.transform.position.x, 0.0f, 0.0f), new Vector3(HorizontalCharacterLimitMin, 0.0f, 0.0f));
-                DistanceB = Vector3.Distance(new Vector3(gameObject.transform.position.x, 0.0f, 0.0f), new Vector3(HorizontalCharacterLimitMax, 0.0f, 0.0f));
+                DistanceToLimitMin = Vector3.Distance(new Vector3(gameObject.transform.position.x, 0.0f, 0.0f), new Vector3(HorizontalCharacterLimitMin, 0.0f, 0.0f));
+                DistanceToLimitMax = Vector3.Distance(new Vector3(gameObject.transform.position.x, 0.0f, 0.0f), new Vector3(HorizontalCharacterLimitMax, 0.0f, 0.0f));
 
 
                 if (Ball.transform.position.x > HorizontalCharacterLimitMin)
@@ -130,7 +130,7 @@ public class Enemy_Manager : MonoBehaviour {
 
                         if (Ball.transform.position.x > gameObject.transform.position.x)
                         {
-                            if (DistanceB > 2.0f)
+                            if (DistanceToLimitMax > 2.0f)
                             {
                                 float Distance = Vector3.Distance(new Vector3(gameObject.transform.position.x, 0.0f, 0.0f), new Vector3(Ball.transform.position.x, 0.0f, 0.0f));
 
