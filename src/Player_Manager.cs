@@ -456,7 +456,7 @@ public class Player_Manager : MonoBehaviour
 
     IEnumerator FreezeBonus()
     {
-        BonusState = "Frezze";
+        BonusState = "Freeze";
 
         Time.timeScale = 0.2f;
 

@@ -94,7 +94,7 @@ public class Enemy_Manager : MonoBehaviour {
 
                                 if (Distance > 0.4f)
                                 {
-                                    CurrentState = "Wal_Backward";
+                                    CurrentState = "Walk_Backward";
                                     GetComponent<Rigidbody2D>().velocity = -Vector2.right * MoveSpeedVal;
 
                                     if (GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Enemy_Zombie_Walk_Backward_Clip") == false)
@@ -136,7 +136,7 @@ public class Enemy_Manager : MonoBehaviour {
 
                                 if (Distance > 0.4f)
                                 {
-                                    CurrentState = "Wal_Forward";
+                                    CurrentState = "Walk_Forward";
                                     GetComponent<Rigidbody2D>().velocity = Vector2.right * MoveSpeedVal;
 
                                     if (GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Enemy_Zombie_Walk_Forward_Clip") == false)
